@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Rotator : MonoBehaviour {
+	
+	// Update is called once per frame
+	void Update () {
+		// Scaled by deltaTime so the spin is 15, 30 and 45 degrees per second per axis, whatever
+		// the frame rate.
+		transform.Rotate(new Vector3(15, 30, 45) * Time.deltaTime);
+	}
+}
