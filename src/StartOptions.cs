@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class StartOptions : MonoBehaviour {
+
+	// The game opens in its main menu.
+	public bool inMainMenu = true;
+}
