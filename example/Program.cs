@@ -15,6 +15,11 @@ public static class Program {
 		return player;
 	}
 
+	public static void Play (int seconds) {
+		for (int frame = 0; frame < seconds * 50; frame ++)
+			Engine.Frame(0.02f);
+	}
+
 	static void Main (string[] args) {
 		PlayerController player = BuildScene();
 		foreach (string arg in args) {
@@ -24,8 +29,7 @@ public static class Program {
 				GameObject.Find("UI").GetComponent<StartOptions>().inMainMenu = arg == "menu";
 			else
 				player.stress = float.Parse(arg);
-			for (int frame = 0; frame < 50; frame ++)
-				Engine.Frame(0.02f);
+			Play(1);
 			Console.Write($"{AudioSettings.dspTime:0}s {arg}: rotation {GameObject.Find("Cube").transform.eulerAngles}");
 			foreach (GameObject layer in Engine.scene)
 				if(layer.GetComponent<AudioSource>() is AudioSource source)

@@ -7,16 +7,11 @@ public class ScriptTests {
 
 	PlayerController player = Program.BuildScene();
 
-	static void Play (int seconds) {
-		for (int frame = 0; frame < seconds * 50; frame ++)
-			Engine.Frame(0.02f);
-	}
-
 	static AudioSource Source (int layer, int index) => GameObject.Find("Layer" + layer + "-" + index).GetComponent<AudioSource>();
 
 	[Fact]
 	public void RotatorSpins () {
-		Play(2);
+		Program.Play(2);
 		Assert.Equal("30 60 90", GameObject.Find("Cube").transform.eulerAngles.ToString());
 	}
 
@@ -25,16 +20,16 @@ public class ScriptTests {
 		foreach (var (menu, stress, mix) in new[] { (true, 7f, "0 0 0 0"), (false, 7, "0 0.4 0.8 0.8"), (false, 0, "0.8 0 0 0"), (false, 5, "0.8 0.4 0.8 0"), (false, 3, "0.8 0.4 0 0") }) {
 			GameObject.Find("UI").GetComponent<StartOptions>().inMainMenu = menu;
 			player.stress = stress;
-			Play(1);
+			Program.Play(1);
 			Assert.Equal(mix, string.Join(" ", from layer in new[] { 1, 2, 3, 4 } select Source(layer, 0).volume));
 		}
 	}
 
 	[Fact]
 	public void LayersLoopOnTheBeatUntilThePlayerDies () {
-		Play(12);
+		Program.Play(12);
 		player.dead = true;
-		Play(9);
+		Program.Play(9);
 		for (int layer = 1; layer <= 4; layer ++) {
 			AudioSource first = Source(layer, 0), second = Source(layer, 1);
 			Assert.Equal(60 / 97.0 * (layer == 4 ? 32 : 16), Math.Abs(first.scheduled - second.scheduled), 6);
